@@ -113,8 +113,7 @@ public class BuildingRepair : MonoBehaviour
     }
     /// <summary>
     /// Adds the given amounts to one building's counts (1 to 4; any other number does nothing). It
-    /// is marked done only when all three counts equal exactly 10, so overshooting, e.g. 8 + 5 =
-    /// 13, never completes it here.
+    /// is marked done once all three counts reach 10, e.g. 8 + 5 = 13 wood counts as reached.
     /// </summary>
     public void buildingRepair(int building, int tree, int rock, int metal)
     {
@@ -127,7 +126,7 @@ public class BuildingRepair : MonoBehaviour
                 buildingRock1 += rock;
                 buildingMetal1 += metal;
 
-                if (buildingTree1 == 10 && buildingRock1 == 10 && buildingMetal1 == 10)
+                if (buildingTree1 >= 10 && buildingRock1 >= 10 && buildingMetal1 >= 10)
                 {
                     building1Done = true;
                 }
@@ -143,7 +142,7 @@ public class BuildingRepair : MonoBehaviour
                 buildingRock2 += rock;
                 buildingMetal2 += metal;
 
-                if (buildingTree2 == 10 && buildingRock2 == 10 && buildingMetal2 == 10)
+                if (buildingTree2 >= 10 && buildingRock2 >= 10 && buildingMetal2 >= 10)
                 {
                     building2Done = true;
                 }
@@ -159,7 +158,7 @@ public class BuildingRepair : MonoBehaviour
                 buildingRock3 += rock;
                 buildingMetal3 += metal;
 
-                if (buildingTree3 == 10 && buildingRock3 == 10 && buildingMetal3 == 10)
+                if (buildingTree3 >= 10 && buildingRock3 >= 10 && buildingMetal3 >= 10)
                 {
                     building3Done = true;
                 }
@@ -175,7 +174,7 @@ public class BuildingRepair : MonoBehaviour
                 buildingRock4 += rock;
                 buildingMetal4 += metal;
 
-                if (buildingTree4 == 10 && buildingRock4 == 10 && buildingMetal4 == 10)
+                if (buildingTree4 >= 10 && buildingRock4 >= 10 && buildingMetal4 >= 10)
                 {
                     building4Done = true;
                 }
@@ -187,12 +186,12 @@ public class BuildingRepair : MonoBehaviour
     {
         if (!building1Done)
         {
-            // Adds the whole stock but removes only 10: with 14 wood, the building count goes from
-            // 0 to 14 and the stock drops to 4. Nothing happens until the stock reaches 10.
+            // Moves 10 of each resource that the stock holds 10 of and the building still lacks: with
+            // 14 wood, the building count goes from 0 to 10 and the stock drops to 4.
             if (resCol.treeAmount >= 10 && buildingTree1 < 10)
             {
                 //fixing building
-                buildingTree1 += resCol.treeAmount;
+                buildingTree1 += 10;
 
                 //resources decreasing
                 resCol.treeAmount -= 10;
@@ -201,7 +200,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.rockAmount >= 10 && buildingRock1 < 10)
             {
                 //fixing building
-                buildingRock1 += resCol.rockAmount;
+                buildingRock1 += 10;
 
                 //resources decreasing
                 resCol.rockAmount -= 10;
@@ -210,7 +209,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.metalAmount >= 10 && buildingMetal1 < 10)
             {
                 //fixing building
-                buildingMetal1 += resCol.metalAmount;
+                buildingMetal1 += 10;
 
                 //resources decreasing
                 resCol.metalAmount -= 10;
@@ -238,11 +237,11 @@ public class BuildingRepair : MonoBehaviour
     {
         if (!building2Done)
         {
-            // Same spending rule as building 1: the whole stock is added, but only 10 is removed.
+            // Same spending rule as building 1: 10 leave the stock and the same 10 go to the building.
             if (resCol.treeAmount >= 10 && buildingTree2 < 10)
             {
                 //fixing building
-                buildingTree2 += resCol.treeAmount;
+                buildingTree2 += 10;
 
                 //resources decreasing
                 resCol.treeAmount -= 10;
@@ -251,7 +250,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.rockAmount >= 10 && buildingRock2 < 10)
             {
                 //fixing building
-                buildingRock2 += resCol.rockAmount;
+                buildingRock2 += 10;
 
                 //resources decreasing
                 resCol.rockAmount -= 10;
@@ -260,7 +259,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.metalAmount >= 10 && buildingMetal2 < 10)
             {
                 //fixing building
-                buildingMetal2 += resCol.metalAmount;
+                buildingMetal2 += 10;
 
                 //resources decreasing
                 resCol.metalAmount -= 10;
@@ -282,11 +281,11 @@ public class BuildingRepair : MonoBehaviour
     {
         if (!building3Done)
         {
-            // Same spending rule as building 1: the whole stock is added, but only 10 is removed.
+            // Same spending rule as building 1: 10 leave the stock and the same 10 go to the building.
             if (resCol.treeAmount >= 10 && buildingTree3 < 10)
             {
                 //fixing building
-                buildingTree3 += resCol.treeAmount;
+                buildingTree3 += 10;
 
                 //resources decreasing
                 resCol.treeAmount -= 10;
@@ -295,7 +294,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.rockAmount >= 10 && buildingRock3 < 10)
             {
                 //fixing building
-                buildingRock3 += resCol.rockAmount;
+                buildingRock3 += 10;
 
                 //resources decreasing
                 resCol.rockAmount -= 10;
@@ -304,7 +303,7 @@ public class BuildingRepair : MonoBehaviour
             if (resCol.metalAmount >= 10 && buildingMetal3 < 10)
             {
                 //fixing building
-                buildingMetal3 += resCol.metalAmount;
+                buildingMetal3 += 10;
 
                 //resources decreasing
                 resCol.metalAmount -= 10;

@@ -103,4 +103,69 @@ public class JobTests
         hover.OnPointerEnter(new PointerEventData());
         Assert.Null(GameObject.Find("Panel1"));
     }
+
+    static ResourceCollection Collected(int tree, int rock, int metal)
+    {
+        ResourceCollection resources = Script<ResourceCollection>();
+        for (int resource = 1; resource <= 3; resource++)
+        {
+            for (int count = new[] { tree, rock, metal }[resource - 1]; count > 0; count--)
+            {
+                resources.resourceClick(resource);
+            }
+        }
+        return resources;
+    }
+
+    [Fact]
+    public void RepairMovesTenOfEachResourceFromTheStockAndFinishesTheBuilding()
+    {
+        Player.Load(1);
+        ResourceCollection resources = Collected(14, 10, 10);
+        BuildingRepair repair = Script<BuildingRepair>();
+        repair.building1repaired();
+
+        Assert.Equal(new[] { 10, 10, 10 }, new[] { repair.buildingTree1, repair.buildingRock1, repair.buildingMetal1 });
+        Assert.Equal(new[] { 4, 0, 0 }, new[] { resources.treeAmount, resources.rockAmount, resources.metalAmount });
+        Assert.Equal(new[] { "4", "0", "0" }, new[] { Shown("TreeText"), Shown("RockText"), Shown("MetalText") });
+        Assert.Equal("Building1Repaired", GameObject.Find("Building1").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Null(GameObject.Find("Building1Button"));
+        Assert.Null(GameObject.Find("Panel1"));
+
+        Collected(6, 10, 10);
+        repair.building1repaired();
+        Assert.Equal(new[] { 10, 10, 10 }, new[] { resources.treeAmount, resources.rockAmount, resources.metalAmount });
+    }
+
+    [Fact]
+    public void RepairSpendsOnlyWhatTheStockHoldsTenOfAndTheBuildingLacks()
+    {
+        Player.Load(1);
+        ResourceCollection resources = Collected(9, 10, 0);
+        BuildingRepair repair = Script<BuildingRepair>();
+        repair.building2repaired();
+        Assert.Equal(new[] { 0, 10, 0 }, new[] { repair.buildingTree2, repair.buildingRock2, repair.buildingMetal2 });
+        Assert.False(repair.building2Done);
+
+        Collected(1, 10, 10);
+        repair.building2repaired();
+        Assert.Equal(new[] { 0, 10, 0 }, new[] { resources.treeAmount, resources.rockAmount, resources.metalAmount });
+        Assert.True(repair.building2Done);
+    }
+
+    [Fact]
+    public void AddingToABuildingFinishesItOnceEachCountReachesTen()
+    {
+        Player.Load(1);
+        BuildingRepair repair = Script<BuildingRepair>();
+        repair.buildingRepair(4, 8, 10, 10);
+        repair.buildingRepair(4, 5, 0, 0);
+        Assert.True(repair.building4Done);
+
+        repair.buildingRepair(4, 1, 1, 1);
+        repair.buildingRepair(5, 1, 1, 1);
+        Assert.Equal(new[] { 13, 10, 10 }, new[] { repair.buildingTree4, repair.buildingRock4, repair.buildingMetal4 });
+        Assert.False(repair.building1Done || repair.building2Done || repair.building3Done);
+        Assert.Equal(0, repair.buildingTree1 + repair.buildingTree2 + repair.buildingTree3);
+    }
 }
