@@ -32,8 +32,8 @@ public class ResourceScreenChange : MonoBehaviour
     public Text timerText2;
     public Text timerText3;
     /// <summary>
-    /// Shared countdown in seconds. It is reset to 10 only when a screen times out, so a screen
-    /// opened mid-countdown gets whatever time is left.
+    /// Shared countdown in seconds. It is reset to 10 when a screen times out or the base screen is
+    /// shown, so each resource screen opened from the base screen gets the full 10 seconds.
     /// </summary>
     private float timer = 10f;
 
@@ -60,6 +60,11 @@ public class ResourceScreenChange : MonoBehaviour
             building2.gameObject.SetActive(true);
             building3.gameObject.SetActive(true);
             character.gameObject.SetActive(true);
+
+            treeOpen = false;
+            rockOpen = false;
+            metalOpen = false;
+            timer = 10;
         }
 
         if (i == 1)

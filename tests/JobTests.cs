@@ -74,6 +74,12 @@ public class JobTests
         Script<ResourceScreenChange>().changeCanvas(3);
         Player.Wait(1);
         Assert.Equal("9", Shown("MetalTimer"));
+
+        // Leaving early by the base screen stops the countdown and the next screen starts at 10.
+        Script<ResourceScreenChange>().changeCanvas(0);
+        Script<ResourceScreenChange>().changeCanvas(2);
+        Player.Wait(1);
+        Assert.Equal("9", Shown("RockTimer"));
     }
 
     [Fact]
