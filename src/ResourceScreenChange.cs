@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
+/// <summary>
+/// Switches between the base screen and three timed resource screens, which all share one
+/// countdown.
+/// </summary>
 public class ResourceScreenChange : MonoBehaviour
 {
-    /// <summary>
-    /// Switches between the base screen and three timed resource screens, which all share one
-    /// countdown.
-    /// </summary>
     public Canvas baseCanvas;
     public Canvas treeCanvas;
     public Canvas rockCanvas;
